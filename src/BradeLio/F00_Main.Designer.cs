@@ -405,6 +405,7 @@ namespace BradeLio
             this.Name = "F00_Main";
             this.Text = "簡易音楽プレーヤー";
             this.Load += new System.EventHandler(this.Form_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form_Closing);
             this.gbxList.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.grdView)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.wmPlayer)).EndInit();

@@ -104,7 +104,7 @@ namespace BradeLio
         {
             if (cbxCustom.SelectedIndex < 0) { return; }
 
-            var fpStr = CC.CUST_FOLD + "\\" + cbxCustom.Text + ".txt";
+            var fpStr = Path.Combine(CC.CUST_FOLD, cbxCustom.Text + ".txt");
 
             if (!File.Exists(fpStr))
             {
@@ -408,7 +408,7 @@ namespace BradeLio
                 btnPause.Enabled = false;
                 btnStart.Enabled = true;
 
-                txtAlbum.Text = vfolderFP.Substring(vfolderFP.LastIndexOf("\\") + 1);
+                txtAlbum.Text = Path.GetFileName(vfolderFP);
 
                 Properties.Settings.Default.AlbumFolder = vfolderFP;
                 Properties.Settings.Default.Save();
@@ -476,6 +476,8 @@ namespace BradeLio
             CC.ClmArtist = CC.IsWin7 ? "参加アーティスト" : "アーティスト";
 
             if (!CC.IsWin7) { mnuStandardFolder.Enabled = false; }
+
+            CC.UseFolderDlg = mnuStandardFolder.Checked = Properties.Settings.Default.StandardFolder;
 
             txtAlbum.ReadOnly = true;
             txtAlbum.TabStop  = false;

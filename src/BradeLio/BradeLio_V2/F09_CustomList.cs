@@ -422,7 +422,7 @@ namespace BradeLio {
         private void btnDeleteList_Click(object sender, EventArgs e) {
             if (cbxCustom.SelectedIndex < 0) { return; }
             string lstname = cbxCustom.Text;
-            string fp = CC.CUST_FOLD + "\\" + lstname + ".txt";
+            string fp = Path.Combine(CC.CUST_FOLD, lstname + ".txt");
             if (!File.Exists(fp)) {
                 cbxCustom.BackColor = Color.Red;
                 CC.ShowMsg("このリストは存在しません。", "EXC");
@@ -530,7 +530,7 @@ namespace BradeLio {
                 UndoCbxCustom();
                 return;
             }
-            string fp = CC.CUST_FOLD + "\\" + cbxCustom.Text + ".txt";
+            string fp = Path.Combine(CC.CUST_FOLD, cbxCustom.Text + ".txt");
             if (!File.Exists(fp)) {
                 cbxCustom.BackColor = Color.Red;
                 CC.ShowMsg("このリストは存在しません。", "EXC");
@@ -723,7 +723,7 @@ namespace BradeLio {
             vresult = false;
             if (!Directory.Exists(CC.CUST_FOLD)) { Directory.CreateDirectory(CC.CUST_FOLD); }
             string lstname = txtNew.Text.Trim();
-            string fp = CC.CUST_FOLD + "\\" + lstname + ".txt";
+            string fp = Path.Combine(CC.CUST_FOLD, lstname + ".txt");
             if (File.Exists(fp)) {
                 string msg = "[" + lstname + "] のリストは作成済みです。" + CC.NL;
                 msg += "リストを上書き更新しますか？";
@@ -881,7 +881,7 @@ namespace BradeLio {
         private void UpdateList() {
             if (!Directory.Exists(CC.CUST_FOLD)) { Directory.CreateDirectory(CC.CUST_FOLD); }
             string lstname = cbxCustom.Text;
-            string fp = CC.CUST_FOLD + "\\" + lstname + ".txt";
+            string fp = Path.Combine(CC.CUST_FOLD, lstname + ".txt");
             //プレイリスト内のファイルの存在チェック
             if (!CheckFile(MD_UPD)) {
                 CC.ShowMsg("リストの更新を中断しました。", "EXC");
