@@ -48,7 +48,6 @@ namespace BradeLio {
             this.nudVolume.Name = "nudVolume";
             this.nudVolume.Size = new Size(70, 23);
             this.nudVolume.TabIndex = 0;
-            this.nudVolume.TextAlign = HorizontalAlignment.Right;
             //
             // btnSet
             //

@@ -122,7 +122,6 @@ namespace BradeLio {
             this.nudRatio.Name = "nudRatio";
             this.nudRatio.Size = new Size(60, 23);
             this.nudRatio.TabIndex = 2;
-            this.nudRatio.TextAlign = HorizontalAlignment.Right;
             this.nudRatio.Value = 1m;
             //
             // txtFile
