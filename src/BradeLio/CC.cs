@@ -94,6 +94,12 @@ namespace BradeLio
             {
                 while (!vgrd.MultiSelect && vgrd.SelectedRows.Count > 1) { vgrd.SelectedRows[vgrd.SelectedRows.Count - 1].Selected = false; }
             };
+
+            // MonoではCellClickが行の選択より先に起きるので、押された行を先に選択する
+            vgrd.CellMouseDown += (s, e) =>
+            {
+                if (!vgrd.MultiSelect && e.RowIndex >= 0) { vgrd.Rows[e.RowIndex].Selected = true; }
+            };
         }
     }
 }

@@ -21,7 +21,7 @@ namespace BradeLio.Tests
 
         private static object[] Lists(Form f) { return Ui.Get<ComboBox>(f, "cbxCustom").Items.Cast<object>().ToArray(); }
 
-        private string Line(int i, string ratio) { return "曲" + i + ">?<歌手" + i + ">?<00:00:30>?<" + ratio + ">?<" + Path.Combine(_dir, "song" + i + ".wav"); }
+        private string Line(int i, string ratio) { return "曲" + i + ">?<歌手" + i + ">?<00:00:30>?<" + ratio + ">?<" + Path.Combine(_dir, "Song" + i + ".wav"); }
 
         /// <summary>
         /// メイン画面のメニューからカスタムリスト編集を開き、edit で操作する。

@@ -62,7 +62,7 @@ namespace BradeLio.Tests
 
                 for (int r = 0; r < 2; r++)
                 {
-                    var i = Cell(m, r, "ファイルFP").EndsWith("song0.wav") ? 0 : 1;
+                    var i = Cell(m, r, "ファイルFP").EndsWith("Song0.wav") ? 0 : 1;
 
                     Assert.Equal("曲" + i, Cell(m, r, "タイトル"));
                     Assert.Equal("歌手" + i, Cell(m, r, "アーティスト"));
@@ -116,8 +116,9 @@ namespace BradeLio.Tests
             Assert.Equal(1, Selected(m));
             Assert.Equal(Cell(m, 1, "タイトル"), lbl.Text);
 
-            Grid(m).Rows[2].Selected = true;
-            Ui.Call(m, "grdView_CellClick", Grid(m), new DataGridViewCellEventArgs(0, 2));
+            // 行のクリックでその曲を演奏する
+            Ui.Click(Grid(m), 0, 2);
+            Assert.Equal(Cell(m, 2, "ファイルFP"), wmp.URL);
             Assert.Equal(Cell(m, 2, "タイトル"), lbl.Text);
 
             // 曲が終わると次の曲へ
@@ -164,7 +165,7 @@ namespace BradeLio.Tests
         {
             var dir = Ui.MakeAlbum(30, 30);
 
-            Ui.WriteList("夜", "A>?<a>?<00:00:30>?<1.5>?<" + Path.Combine(dir, "song0.wav"), "B>?<b>?<00:00:30>?<0.5>?<" + Path.Combine(dir, "song1.wav"));
+            Ui.WriteList("夜", "A>?<a>?<00:00:30>?<1.5>?<" + Path.Combine(dir, "Song0.wav"), "B>?<b>?<00:00:30>?<0.5>?<" + Path.Combine(dir, "Song1.wav"));
 
             using (var m = Ui.NewMain())
             {

@@ -28,7 +28,7 @@ namespace BradeLio.Tests
         /// </summary>
         public static void Run(Action act, params Action<Form>[] steps)
         {
-            int next  = 0;
+            int next  = 0, extra = 0;
             int level = ++_level;
             var timer = new Timer { Interval = 50 };
 
@@ -44,7 +44,7 @@ namespace BradeLio.Tests
 
                 if (f.GetType().Name == "MessageBoxForm") { Messages.Add((string)Get(f, "msgbox_text")); }
 
-                if (next < steps.Length) { steps[next++](f); } else { Cancel(f); }
+                if (next < steps.Length) { steps[next++](f); } else { Cancel(f); extra++; }
             };
             timer.Start();
 
@@ -52,6 +52,7 @@ namespace BradeLio.Tests
             finally { timer.Dispose(); _level--; }
 
             Assert.Equal(steps.Length, next);
+            Assert.Equal(0, extra);
         }
 
         public static object Call(object obj, string name, params object[] args)
@@ -76,6 +77,19 @@ namespace BradeLio.Tests
         }
 
         public static T Get<T>(object obj, string name) { return (T)Get(obj, name); }
+
+        /// <summary>
+        /// グリッドのセルをマウスでクリックする。
+        /// </summary>
+        public static void Click(DataGridView grd, int clm, int row)
+        {
+            var rect = grd.GetCellDisplayRectangle(clm, row, false);
+            var e    = new MouseEventArgs(MouseButtons.Left, 1, rect.X + 5, rect.Y + 5, 0);
+
+            Call(grd, "OnMouseDown", e);
+            Call(grd, "OnMouseUp", e);
+            Call(grd, "OnMouseClick", e);
+        }
 
         /// <summary>
         /// 画面を表示して（Loadが動く）返す。
@@ -112,17 +126,17 @@ namespace BradeLio.Tests
         }
 
         /// <summary>
-        /// 小文字のパスのフォルダーに、タイトル・アーティスト付きのwavを作る（秒数は seconds）。
+        /// フォルダーに、タイトル・アーティスト付きのwavを作る（秒数は seconds）。
         /// </summary>
         public static string MakeAlbum(params int[] seconds)
         {
-            var dir = Path.Combine(Path.GetTempPath(), "bradelio-" + Guid.NewGuid().ToString("N"));
+            var dir = Path.Combine(Path.GetTempPath(), "BradeLio-" + Guid.NewGuid().ToString("N"));
 
             Directory.CreateDirectory(dir);
 
             for (int i = 0; i < seconds.Length; i++)
             {
-                var fp    = Path.Combine(dir, "song" + i + ".wav");
+                var fp    = Path.Combine(dir, "Song" + i + ".wav");
                 int bytes = 8000 * seconds[i];
 
                 using (var w = new BinaryWriter(File.Create(fp)))

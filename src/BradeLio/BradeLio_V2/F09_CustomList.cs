@@ -466,7 +466,7 @@ namespace BradeLio {
                     drw.Cells["アーティスト"].Value = f.Artist;
                     drw.Cells["タイトル"].Value = f.Title;
                     drw.Cells["音量比"].Value = f.Ratio;
-                    string file = f.SFile.ToLower();
+                    string file = f.SFile;
                     drw.Cells["ファイルFP"].Value = file;
                     _updatePlayList = true;
                 }
