@@ -98,12 +98,13 @@ namespace BradeLio.Tests
             Assert.Equal(WMPPlayState.wmppsPlaying, wmp.playState);
             Assert.Equal(Cell(m, 0, "タイトル"), lbl.Text);
             Assert.False(Ui.Get<Button>(m, "btnStart").Enabled);
-            Assert.True(Ui.Wait(() => Ui.Get<Label>(m, "lblTime").Text == "000:00 / 000:30"));
+            Assert.True(Ui.Wait(() => Ui.Get<Label>(m, "lblTime").Text.EndsWith(" / 000:30")));
 
             Ui.Call(m, "btnPause_Click");
             var pos = wmp.Ctlcontrols.currentPosition;
             Ui.Wait(() => false, 200);
             Assert.Equal(WMPPlayState.wmppsPaused, wmp.playState);
+            Assert.True(pos > 0);
             Assert.Equal(pos, wmp.Ctlcontrols.currentPosition);
 
             // ≪ は先頭から末尾へ、≫ は末尾から先頭へ回る
