@@ -36,21 +36,7 @@ namespace Shell32
 
             if (vitem == null) { return COLUMNS[vcolumn]; }
 
-            try
-            {
-                using (var file = TagLib.File.Create(((FolderItem)vitem).Path))
-                {
-                    switch (COLUMNS[vcolumn])
-                    {
-                        case "タイトル": return file.Tag.Title ?? string.Empty;
-                        case "長さ":
-                            TimeSpan t = file.Properties.Duration;
-                            return string.Format("{0:00}:{1:00}:{2:00}", (int)t.TotalHours, t.Minutes, t.Seconds);
-                        default: return file.Tag.JoinedPerformers ?? string.Empty;
-                    }
-                }
-            }
-            catch (Exception) { return string.Empty; }
+            return ((FolderItem)vitem).Details[vcolumn];
         }
     }
 
@@ -62,5 +48,29 @@ namespace Shell32
         }
 
         public string Path { get; private set; }
+
+        private string[] _details;
+
+        // 列（COLUMNS）の順の値。タグは一度だけ読む。
+        internal string[] Details
+        {
+            get { return _details ?? (_details = ReadDetails()); }
+        }
+
+        private string[] ReadDetails()
+        {
+            try
+            {
+                using (var file = TagLib.File.Create(Path))
+                {
+                    TimeSpan t       = file.Properties.Duration;
+                    string   artists = file.Tag.JoinedPerformers ?? string.Empty;
+
+                    return new[] { file.Tag.Title ?? string.Empty, artists, artists,
+                                   string.Format("{0:00}:{1:00}:{2:00}", (int)t.TotalHours, t.Minutes, t.Seconds) };
+                }
+            }
+            catch (Exception) { return new[] { string.Empty, string.Empty, string.Empty, string.Empty }; }
+        }
     }
 }
