@@ -303,7 +303,7 @@ namespace BradeLio
 
                 if (wmPlayer.playState == WMPPlayState.wmppsPlaying) { wmPlayer.settings.volume = y; }
 
-                _ratio = (double)y / _volume;
+                if (_volume > 0) { _ratio = (double)y / _volume; }
 
                 _trbClicked = false;
             }

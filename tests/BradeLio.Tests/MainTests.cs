@@ -146,6 +146,12 @@ namespace BradeLio.Tests
                 var trk = Ui.Get<TrackBar>(m, "trkbar");
 
                 Ui.Call(m, "GetAlbum", Ui.MakeAlbum(30, 30));
+
+                // まだ曲を演奏していないときに動かしても、曲はその音量で始まる
+                Ui.Call(m, "trkbar_MouseDown", trk, null);
+                trk.Value = 30;
+                Ui.Call(m, "trkbar_MouseUp", trk, null);
+
                 Ui.Call(m, "btnStart_Click");
                 Assert.Equal(50, Player(m).settings.volume);
 
