@@ -114,7 +114,15 @@ namespace BradeLio.Tests
                     Ui.Run(() => Ui.Call(f, "btnUpdate_Click"), Ui.OK, Ui.OK);
 
                     Assert.Equal("リスト更新完了。", Ui.Messages.Last());
-                    Ui.Call(f, "btnBack_Click");
+
+                    // 行を選んだあと曲を追加すると選択が外れる：編集・Remove は何もしない
+                    Ui.Click(g, 0, 0);
+                    AddSongs(f, 1);
+                    Ui.Run(() => Ui.Get<Button>(f, "btnEditFile").PerformClick());
+                    Ui.Run(() => Ui.Get<Button>(f, "btnRemoveFile").PerformClick());
+                    Assert.Equal(3, g.Rows.Count);
+
+                    Ui.Run(() => Ui.Call(f, "btnBack_Click"), Ui.OK);
                 });
             }
 

@@ -452,6 +452,7 @@ namespace BradeLio {
         }
 
         private void btnEditFile_Click(object sender, EventArgs e) {
+            if (grdView.SelectedRows.Count == 0) { return; }
             using (F12_EditCustom f = new F12_EditCustom()) {
                 DataGridViewRow drw = grdView.Rows[grdView.SelectedRows[0].Index];
                 f.Artist = drw.Cells["アーティスト"].Value.ToString();
@@ -476,7 +477,8 @@ namespace BradeLio {
         }
 
         private void btnRemoveFile_Click(object sender, EventArgs e) {
-            int idx = grdView.SelectedRows[0].Index;
+            int idx = grdView.SelectedRows.Count > 0 ? grdView.SelectedRows[0].Index : -1;
+            if (idx == -1) { return; }
             DataGridViewRow drw = grdView.Rows[idx];
             string title = drw.Cells["タイトル"].Value.ToString();
             //確認メッセージ
