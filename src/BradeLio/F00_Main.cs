@@ -502,6 +502,8 @@ namespace BradeLio
         // 再生スタート
         private void PlayStart()
         {
+            if (grdView.SelectedRows.Count == 0) { return; }
+
             DataGridViewRow row     = grdView.Rows[grdView.SelectedRows[0].Index];
             string          fileFP  = row.Cells["ファイルFP"].Value.ToString();
             string          artistS = row.Cells["アーティスト"].Value.ToString();
@@ -667,7 +669,7 @@ namespace BradeLio
             else if (groupN == 1) { wmPlayer.Ctlcontrols.stop(); PlayStart(); return; }
             else
             {
-                int r    = grdView.SelectedRows[0].Index;
+                int r    = (grdView.SelectedRows.Count > 0) ? grdView.SelectedRows[0].Index : -1;
                 int next = 0;
 
                 if (r == groupN - 1) { grdView.Rows[0].Selected    = true; }
@@ -688,7 +690,7 @@ namespace BradeLio
 
             if ((groupN = grdView.Rows.Count) <= 1) { return; }
 
-            int r    = grdView.SelectedRows[0].Index;
+            int r    = (grdView.SelectedRows.Count > 0) ? grdView.SelectedRows[0].Index : 0;
             int next = groupN - 1;
 
             if (r == 0) { grdView.Rows[groupN - 1].Selected = true; }

@@ -122,6 +122,14 @@ namespace BradeLio.Tests
             Assert.Equal(Cell(m, 2, "ファイルFP"), wmp.URL);
             Assert.Equal(Cell(m, 2, "タイトル"), lbl.Text);
 
+            // Ctrl+クリックで選択が外れても、≫ は先頭の曲へ、≪ は末尾の曲へ
+            Grid(m).ClearSelection();
+            Ui.Call(m, "btnNext_Click");
+            Assert.Equal(0, Selected(m));
+            Grid(m).ClearSelection();
+            Ui.Call(m, "btnPrevious_Click");
+            Assert.Equal(2, Selected(m));
+
             // 曲が終わると次の曲へ
             wmp.Ctlcontrols.currentPosition = 29.5;
             Assert.True(Ui.Wait(() => Selected(m) == 0));
@@ -131,6 +139,12 @@ namespace BradeLio.Tests
             Assert.Equal(WMPPlayState.wmppsStopped, wmp.playState);
             Assert.Equal(0, Ui.Get<ProgressBar>(m, "pgbar").Value);
             Assert.True(Ui.Get<Button>(m, "btnStart").Enabled);
+
+            // 選択のないときの ＞ は何もしない
+            Grid(m).ClearSelection();
+            Ui.Call(m, "btnStart_Click");
+            Assert.Equal(WMPPlayState.wmppsStopped, wmp.playState);
+            Grid(m).Rows[0].Selected = true;
 
             // 画面を閉じると演奏は止まる
             Ui.Call(m, "btnStart_Click");
