@@ -372,7 +372,6 @@ namespace BradeLio {
         private void btnAddFile_Click(object sender, EventArgs e) {
             using (F14_AddFile f = new F14_AddFile()) {
                 if (f.ShowDialog() == DialogResult.OK) {
-                    List<CMusicFile> lstMF = f.ListMF;
                     AddFile2Grid(f.ListMF);
                 }
             }
@@ -458,8 +457,7 @@ namespace BradeLio {
                 f.Artist = drw.Cells["アーティスト"].Value.ToString();
                 f.Title = drw.Cells["タイトル"].Value.ToString();
                 f.Ratio = Convert.ToDecimal(drw.Cells["音量比"].Value);
-                string sFile = drw.Cells["ファイルFP"].Value.ToString();
-                f.SFile = sFile;
+                f.SFile = drw.Cells["ファイルFP"].Value.ToString();
                 f.FLeft = Math.Max(0, this.Left - 30);
                 f.FTop = this.Top + pnlMain.Top + gbxList.Top + 30;
                 this.Enabled = false;
@@ -467,8 +465,7 @@ namespace BradeLio {
                     drw.Cells["アーティスト"].Value = f.Artist;
                     drw.Cells["タイトル"].Value = f.Title;
                     drw.Cells["音量比"].Value = f.Ratio;
-                    string file = f.SFile;
-                    drw.Cells["ファイルFP"].Value = file;
+                    drw.Cells["ファイルFP"].Value = f.SFile;
                     _updatePlayList = true;
                 }
                 this.Enabled = true;
@@ -605,7 +602,7 @@ namespace BradeLio {
         private void Rdo_CheckedChanged(object sender, EventArgs e) {
             //あるRDOボタンがチェックされるとそれに隣接する他のRDOボタンのチェックが解除された
             //イベントが発生するので、イベントを起こすRDOボタンのみ処理する。
-            RadioButton rdo = ((RadioButton)sender);
+            RadioButton rdo = (RadioButton)sender;
             if (!rdo.Checked) { return; }
             btnDeleteList.Enabled = false;
             btnUpdate.Enabled = false;
@@ -677,7 +674,6 @@ namespace BradeLio {
             string[] files = Directory.GetFiles(vfp);
             foreach (string item in files) {
                 for (int i = 0; i < CC.EXTS.Length; i++) {
-                    string s = Path.GetExtension(item).ToLower();
                     if (Path.GetExtension(item).ToLower() == CC.EXTS[i]) {
                         vlstSongs.Add(item.ToLower()); break;
                     }
@@ -892,7 +888,6 @@ namespace BradeLio {
             //確認メッセージ
             string msg = "[" + lstname + "] のリストを更新します。";
             if (CC.MsgCanceled(msg)) { return; }
-            bool result = true;
             try {
                 using (StreamWriter sw = new StreamWriter(fp, false, Encoding.Default)) {
                     for (int i = 0; i < grdView.Rows.Count; i++) {
@@ -904,10 +899,8 @@ namespace BradeLio {
                     }
                     sw.Close();
                 }
-                if (result) {
-                    CC.ShowMsg("リスト更新完了。", "INF");
-                    _updatePlayList = false;
-                }
+                CC.ShowMsg("リスト更新完了。", "INF");
+                _updatePlayList = false;
             }
             catch (Exception ex) { CC.ShowMsg(ex.Message, "EXC"); }
         }
