@@ -540,7 +540,7 @@ namespace BradeLio
 
                wmPlayer.Ctlcontrols.play();
 
-               wmPlayer.Ctlcontrols.currentPosition = (double)wkCurPosI;
+               wmPlayer.Ctlcontrols.currentPosition = wkCurPosI;
 
                btnStart.Enabled = false;
                btnPause.Enabled = true;
@@ -654,7 +654,6 @@ namespace BradeLio
             var osVers = Environment.OSVersion;
             var platform = osVers.Platform;
             var major = osVers.Version.Major;
-            var minor = osVers.Version.Minor;
 
             CC.IsWin7 = platform == PlatformID.Win32NT && major == 6;
         }
