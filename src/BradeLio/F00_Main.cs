@@ -297,13 +297,13 @@ namespace BradeLio
         {
             if (_trbClicked)
             {
-                int y = trkbar.Value;
+                int volume = trkbar.Value;
 
-                lblVolume.Text = y.ToString();
+                lblVolume.Text = volume.ToString();
 
-                if (wmPlayer.playState == WMPPlayState.wmppsPlaying) { wmPlayer.settings.volume = y; }
+                if (wmPlayer.playState == WMPPlayState.wmppsPlaying) { wmPlayer.settings.volume = volume; }
 
-                if (_volume > 0) { _ratio = (double)y / _volume; }
+                if (_volume > 0) { _ratio = (double)volume / _volume; }
 
                 _trbClicked = false;
             }
@@ -662,16 +662,16 @@ namespace BradeLio
 		{
             pgbar.Value = 0;
 
-            int groupN;
+            int rowCount;
 
-            if ((groupN = grdView.Rows.Count) == 0) { return; }
-            else if (groupN == 1) { wmPlayer.Ctlcontrols.stop(); PlayStart(); return; }
+            if ((rowCount = grdView.Rows.Count) == 0) { return; }
+            else if (rowCount == 1) { wmPlayer.Ctlcontrols.stop(); PlayStart(); return; }
             else
             {
                 int r    = (grdView.SelectedRows.Count > 0) ? grdView.SelectedRows[0].Index : -1;
                 int next = 0;
 
-                if (r == groupN - 1) { grdView.Rows[0].Selected    = true; }
+                if (r == rowCount - 1) { grdView.Rows[0].Selected    = true; }
                 else                 { grdView.Rows[r + 1].Selected = true; next = r + 1; }
 
                 grdView.FirstDisplayedScrollingRowIndex = next;
@@ -685,14 +685,14 @@ namespace BradeLio
 		{
             pgbar.Value = 0;
 
-            int groupN;
+            int rowCount;
 
-            if ((groupN = grdView.Rows.Count) <= 1) { return; }
+            if ((rowCount = grdView.Rows.Count) <= 1) { return; }
 
             int r    = (grdView.SelectedRows.Count > 0) ? grdView.SelectedRows[0].Index : 0;
-            int next = groupN - 1;
+            int next = rowCount - 1;
 
-            if (r == 0) { grdView.Rows[groupN - 1].Selected = true; }
+            if (r == 0) { grdView.Rows[rowCount - 1].Selected = true; }
             else        { grdView.Rows[r - 1].Selected      = true; next = r - 1; }
 
             grdView.FirstDisplayedScrollingRowIndex = next;
